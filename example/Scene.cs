@@ -53,10 +53,11 @@ public static class Scene
     {
         string[] words = line.Trim().Split(' ');
         bool click = words.Length == 2 && words[0] == "click";
-        bool slide = words.Length == 3 && words[0] == "slider" && float.TryParse(words[2], out _);
+        float value = 0;
+        bool slide = words.Length == 3 && words[0] == "slider" && float.TryParse(words[2], out value);
         if (slide)
         {
-            GameObject.Find("slider" + words[1])?.GetComponent<Slider>()?.value = float.Parse(words[2]);
+            GameObject.Find("slider" + words[1])?.GetComponent<Slider>()?.value = value;
         }
         Input.Frame(camera, click || slide ? null : words[0], click || slide);
         if (click)

@@ -118,11 +118,10 @@ public class CameraScriptTests
     [Fact]
     public void AShuffleMovesOnlyTheCardsInTheRange()
     {
-        foreach (string key in new[] { "z", "x", "c", "v", "b", "n" })
+        foreach (string key in new[] { "z", "x", "c", "v", "n", "b" })
         {
             Prepare(key);
         }
-        Prepare("b");
         float[] slots = Slots("Polyatomic");
         Frames("slider 1 20", "slider 2 5", "r");
 
