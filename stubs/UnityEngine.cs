@@ -86,7 +86,9 @@ namespace UnityEngine
 
     public static class Random
     {
-        static readonly System.Random random = new System.Random();
+        static System.Random random = new System.Random();
+
+        public static void InitState(int seed) => random = new System.Random(seed);
 
         public static float Range(float min, float max) => min + (float)random.NextDouble() * (max - min);
     }

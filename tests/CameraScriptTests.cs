@@ -1,4 +1,5 @@
 using System.Linq;
+using System.Threading.Tasks;
 using Xunit;
 
 //The stand-in's scene is shared: one scene for all, and each test first puts it into the state it needs.
@@ -113,6 +114,16 @@ public class CameraScriptTests
         Assert.NotEqual(Enumerable.Range(1, 60), Numbers("Element"));
         Assert.Equal(Enumerable.Range(1, 60), Numbers("Element").Order());
         Assert.Equal(slots, Slots("Element"));
+
+        //A click runs its function once, however many frames the mouse was held before it.
+        Frames("e", "click 1", "click 1");
+        UnityEngine.Random.InitState(1);
+        Frames("click 10");
+        int[] clicked = Numbers("Element");
+        Frames("e");
+        UnityEngine.Random.InitState(1);
+        camera.Randomize();
+        Assert.Equal(clicked, Numbers("Element"));
     }
 
     [Fact]
@@ -133,6 +144,12 @@ public class CameraScriptTests
         {
             Assert.Equal(Enumerable.Range(1, count), Numbers(name));
         }
+
+        //A range of only the last card leaves the section as it is.
+        Prepare("n");
+        Frames("slider 2 7");
+        Assert.True(Task.Run(() => Frames("r")).Wait(5000));
+        Assert.Equal(Enumerable.Range(1, 7), Numbers("StrongAcid"));
     }
 
     [Fact]

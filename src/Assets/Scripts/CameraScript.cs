@@ -30,6 +30,7 @@ public class CameraScript : MonoBehaviour
 
     int Section1X, Section2X, Section3X, Section4X, Section5X, Section6X;
     int cardNumber;
+    bool listenersAdded;
     public Text cardNumberText;
 
     void Start()
@@ -52,21 +53,25 @@ public class CameraScript : MonoBehaviour
         //When selecting an option, it will assign Section to that variable.
         if (Input.GetMouseButton(0))
         {
-            Button1.onClick.AddListener(() => { Button1Function(); });
+            if (!listenersAdded)
+            {
+                listenersAdded = true;
+                Button1.onClick.AddListener(() => { Button1Function(); });
 
-            Button2.onClick.AddListener(() => { Button2Function(); });
+                Button2.onClick.AddListener(() => { Button2Function(); });
 
-            Button3.onClick.AddListener(() => { Button3Function(); });
+                Button3.onClick.AddListener(() => { Button3Function(); });
 
-            Button4.onClick.AddListener(() => { Button4Function(); });
+                Button4.onClick.AddListener(() => { Button4Function(); });
 
-            Button5.onClick.AddListener(() => { Button5Function(); });
+                Button5.onClick.AddListener(() => { Button5Function(); });
 
-            Button6.onClick.AddListener(() => { Button6Function(); });
+                Button6.onClick.AddListener(() => { Button6Function(); });
 
-            Button9.onClick.AddListener(() => { Reset(); });
+                Button9.onClick.AddListener(() => { Reset(); });
 
-            Button10.onClick.AddListener(() => { Randomize(); });
+                Button10.onClick.AddListener(() => { Randomize(); });
+            }
 
             UpdateText();
         }
@@ -246,7 +251,7 @@ public class CameraScript : MonoBehaviour
             replace2 = null;
             while (replace1 == null)
             {
-                replace1 = GameObject.Find(Section + (int)UnityEngine.Random.Range(randomizeLow + 1, randomizeHigh + 1));
+                replace1 = GameObject.Find(Section + (int)UnityEngine.Random.Range(randomizeLow, randomizeHigh + 1));
             }
             while (replace2 == null)
             {
