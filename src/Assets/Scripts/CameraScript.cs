@@ -101,7 +101,7 @@ public class CameraScript : MonoBehaviour
         }
         if (Input.GetKeyDown("left") || Input.GetKeyDown("a"))
         {
-            if (transform.position.x != Section2X && transform.position.x != Section3X && transform.position.x != Section4X && transform.position.x != Section5X && transform.position.x != Section6X && transform.position.x != 0)
+            if (transform.position.x != Section2X && transform.position.x != Section3X && transform.position.x != Section4X && transform.position.x != Section5X && transform.position.x != Section6X && transform.position.x != Section1X)
             {
                 transform.position = new Vector3(transform.position.x - 15, 1 + 10 * (row - 1), -10);
                 cardNumber -= 1;
@@ -178,7 +178,7 @@ public class CameraScript : MonoBehaviour
 
     public void Button1Function()
     {
-        transform.position = new Vector3(0, 1 + 10 * (row - 1), -10);
+        transform.position = new Vector3(Section1X, 1 + 10 * (row - 1), -10);
         Section = "Element";
 
         slider1.maxValue = 60;
@@ -189,7 +189,7 @@ public class CameraScript : MonoBehaviour
 
     public void Button2Function()
     {
-        transform.position = new Vector3(900, 1 + 10 * (row - 1), -10);
+        transform.position = new Vector3(Section2X, 1 + 10 * (row - 1), -10);
         Section = "Monoatomic";
 
         slider1.maxValue = 22;
@@ -200,7 +200,7 @@ public class CameraScript : MonoBehaviour
 
     public void Button3Function()
     {
-        transform.position = new Vector3(1230, 1 + 10 * (row - 1), -10);
+        transform.position = new Vector3(Section3X, 1 + 10 * (row - 1), -10);
         Section = "Monatomic";
 
         slider1.maxValue = 15;
@@ -211,7 +211,7 @@ public class CameraScript : MonoBehaviour
 
     public void Button4Function()
     {
-        transform.position = new Vector3(1455, 1 + 10 * (row - 1), -10);
+        transform.position = new Vector3(Section4X, 1 + 10 * (row - 1), -10);
         Section = "VariableCharge";
 
         slider1.maxValue = 14;
@@ -222,7 +222,7 @@ public class CameraScript : MonoBehaviour
 
     public void Button5Function()
     {
-        transform.position = new Vector3(1665, 1 + 10 * (row - 1), -10);
+        transform.position = new Vector3(Section5X, 1 + 10 * (row - 1), -10);
         Section = "Polyatomic";
 
         slider1.maxValue = 36;
@@ -233,7 +233,7 @@ public class CameraScript : MonoBehaviour
 
     public void Button6Function()
     {
-        transform.position = new Vector3(2205, 1 + 10 * (row - 1), -10);
+        transform.position = new Vector3(Section6X, 1 + 10 * (row - 1), -10);
         Section = "StrongAcid";
 
         slider1.maxValue = 7;
