@@ -53,8 +53,6 @@ namespace UnityEngine
         public GameObject gameObject;
         public Transform transform => gameObject.transform;
 
-        public T GetComponent<T>() => gameObject.GetComponent<T>();
-
         // Unity calls Start and Update by name, whether they are private or public.
         public void SendMessage(string methodName) =>
             GetType().GetMethod(methodName, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic)?.Invoke(this, null);

@@ -159,19 +159,19 @@ public class CameraScript : MonoBehaviour
         if (Input.GetKeyDown("1"))
         {
             row = 1;
-            slider3.GetComponent<Slider>().value = 1;
+            slider3.value = 1;
             UpdateText();
         }
         if (Input.GetKeyDown("2"))
         {
             row = 2;
-            slider3.GetComponent<Slider>().value = 2;
+            slider3.value = 2;
             UpdateText();
         }
         if (Input.GetKeyDown("3"))
         {
             row = 3;
-            slider3.GetComponent<Slider>().value = 3;
+            slider3.value = 3;
             UpdateText();
         }
     }
@@ -312,15 +312,15 @@ public class CameraScript : MonoBehaviour
         //Upper slider
         cardNumberText.text = cardNumber + "/" + slider1.maxValue;
 
-        randomizeHigh = slider1.GetComponent<Slider>().value;
+        randomizeHigh = slider1.value;
         text1.text = randomizeHigh.ToString();
 
         //lower slider
-        randomizeLow = slider2.GetComponent<Slider>().value;
+        randomizeLow = slider2.value;
         text2.text = randomizeLow.ToString();
 
         //row
-        row = slider3.GetComponent<Slider>().value;
+        row = slider3.value;
         text3.text = "Row " + row.ToString();
     }
 
